@@ -1,0 +1,12 @@
+namespace DeepL.Utilities
+{
+    using System;
+
+    public static class RetryUtility
+    {
+        public static TimeSpan ExponentialBackoff(int retryAttempt)
+        {
+            return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
+        }
+    }
+}

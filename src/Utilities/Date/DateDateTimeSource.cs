@@ -1,0 +1,11 @@
+namespace DeepL.Utilities
+{
+    using System;
+
+    internal sealed class DateDateTimeSource : IDateTimeSource
+    {
+        public DateTime Now => DateTime.Now;
+
+        public DateTime UtcNow => DateTime.UtcNow;
+    }
+}

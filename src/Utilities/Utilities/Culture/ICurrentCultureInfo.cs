@@ -1,0 +1,9 @@
+using System.Globalization;
+
+namespace DeepL.Utilities.Culture
+{
+    public interface ICurrentCultureInfo
+    {
+        CultureInfo CurrentCulture { get; }
+    }
+}

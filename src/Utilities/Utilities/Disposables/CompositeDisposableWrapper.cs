@@ -1,0 +1,27 @@
+using System;
+using System.Reactive.Disposables;
+
+namespace DeepL.Utilities.Disposables
+{
+    public sealed class CompositeDisposableWrapper : IDisposable
+    {
+        private readonly CompositeDisposable disposable;
+        public CompositeDisposableWrapper(CompositeDisposable disposable)
+        {
+            this.disposable = disposable;
+        }
+        public static implicit operator CompositeDisposableWrapper(CompositeDisposable disposable)
+        {
+            return new(disposable);
+        }
+        public static CompositeDisposableWrapper operator +(CompositeDisposableWrapper @this, IDisposable disposable)
+        {
+            @this.disposable.Add(disposable);
+            return @this;
+        }
+        public void Dispose()
+        {
+            disposable.Dispose();
+        }
+    }
+}

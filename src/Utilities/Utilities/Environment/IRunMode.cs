@@ -1,0 +1,7 @@
+namespace DeepL.Utilities.Environment
+{
+    public interface IRunMode
+    {
+        bool IsDebug { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Utilities
+{
+    public interface IMapper<in TFrom, out TTo>
+    {
+        TTo Map(TFrom value);
+    }
+}

@@ -1,0 +1,7 @@
+namespace DeepL.Utilities
+{
+    public interface IRandomSource
+    {
+        double NextDouble();
+    }
+}
