@@ -1,0 +1,9 @@
+namespace DeepL.Utilities.Http
+{
+    public enum SameSiteMode
+    {
+        None,
+        Lax,
+        Strict
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace DeepL.Utilities
+{
+    public interface IAlphaNumericComparer : IComparer<string>
+    {
+    }
+}
