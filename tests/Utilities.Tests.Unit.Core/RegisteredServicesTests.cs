@@ -25,9 +25,25 @@ namespace DeepL.Utilities.Tests
         [Fact]
         public void AlphaNumericComparerSortsNaturally()
         {
-            var names = new[] { "file10", "file2", "x", "file1", "2go" };
+            var names = new[] { "file10", "file2", "x", "file1", "file", "Items", "2go", "Item" };
 
-            Assert.Equal(new[] { "2go", "file1", "file2", "file10", "x" }, names.OrderBy(name => name, Get<IAlphaNumericComparer>()));
+            Assert.Equal(
+                new[] { "2go", "Item", "Items", "file", "file1", "file2", "file10", "x" },
+                names.OrderBy(name => name, Get<IAlphaNumericComparer>()));
+        }
+
+        [Theory]
+        [InlineData("Item", "Items")]
+        [InlineData("ab1", "abc1")]
+        [InlineData("file", "file1")]
+        [InlineData("file2", "file10")]
+        [InlineData("9", "a")]
+        public void AlphaNumericComparerIsAntisymmetric(string smaller, string larger)
+        {
+            var comparer = Get<IAlphaNumericComparer>();
+
+            Assert.Equal(-1, Math.Sign(comparer.Compare(smaller, larger)));
+            Assert.Equal(1, Math.Sign(comparer.Compare(larger, smaller)));
         }
 
         [Fact]

@@ -59,17 +59,17 @@ namespace DeepL.Utilities
                     }
 
                     if (tempIndexY > firstDigitIndexInY && tempIndexX <= firstDigitIndexInX)
-                        return -1;
+                        return 1;
 
                     if (tempIndexX > firstDigitIndexInX && tempIndexY <= firstDigitIndexInY)
-                        return 1;
+                        return -1;
                 }
 
                 indexX = firstDigitIndexInX + 1;
                 indexY = firstDigitIndexInY + 1;
             }
 
-            return 0;
+            return (lengthX - indexX).CompareTo(lengthY - indexY);
         }
 
         internal static int GetChunk(int start, string subject)
