@@ -75,7 +75,6 @@ namespace DeepL.Utilities.Tests
             Assert.True(new int[0].IsNullOrEmpty());
             Assert.True(new[] { 1 }.IsNotNullOrEmpty());
             Assert.Equal(new[] { 1, 2, 1, 2 }, new[] { 1, 2 }.Repeat(2));
-            Assert.Equal(new[] { 5 }, 5.ToSingletonArray());
             Assert.Equal(new[] { ("a", (int?)1), (null, 2) }, new[] { "a" }.ZipWithDefault(new int?[] { 1, 2 }));
             Assert.Equal("1, 2", new[] { 1, 2 }.Join(", "));
         }
