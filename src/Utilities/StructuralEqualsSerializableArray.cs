@@ -28,7 +28,7 @@ namespace DeepL.Utilities
 
         public override int GetHashCode()
         {
-            return Value?.GetHashCode() ?? 0;
+            return StructuralComparisons.StructuralEqualityComparer.GetHashCode(Value);
         }
 
         public bool Equals(StructuralEqualsSerializableArray<T> other)

@@ -58,6 +58,8 @@ namespace DeepL.Utilities.Tests
             Assert.NotEqual(list, (StructuralEqualsSerializableList<int>)new List<int> { 2, 1 });
             Assert.Equal(array, (StructuralEqualsSerializableArray<int>)new[] { 1, 2 });
             Assert.NotEqual(array, (StructuralEqualsSerializableArray<int>)new[] { 1 });
+            Assert.Contains(new List<int> { 1, 2 }, new HashSet<StructuralEqualsSerializableList<int>> { list });
+            Assert.Contains(new[] { 1, 2 }, new HashSet<StructuralEqualsSerializableArray<int>> { array });
             Assert.Equal(array, new JsonConvert().Deserialize<StructuralEqualsSerializableArray<int>>("{\"Value\":[1,2]}"));
         }
 

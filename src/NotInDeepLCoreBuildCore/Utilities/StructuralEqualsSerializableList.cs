@@ -29,7 +29,7 @@ namespace DeepL.Utilities
 
         public override int GetHashCode()
         {
-            return Value?.GetHashCode() ?? 0;
+            return StructuralComparisons.StructuralEqualityComparer.GetHashCode(Value?.ToArray());
         }
 
         public bool Equals(StructuralEqualsSerializableList<T> other)
