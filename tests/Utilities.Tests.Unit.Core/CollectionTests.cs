@@ -17,11 +17,13 @@ namespace DeepL.Utilities.Tests
             var changes = new List<NotifyCollectionChangedEventArgs>();
 
             using (collection.ObserveCollectionChanges().Subscribe(changes.Add))
+            {
                 collection.AddRange(new List<int> { 2, 3 });
+                collection.AddRange(Enumerable.Range(4, 2));
+            }
 
-            Assert.Equal(new[] { 1, 2, 3 }, collection);
-            var change = Assert.Single(changes);
-            Assert.Equal(new[] { 2, 3 }, change.NewItems.Cast<int>());
+            Assert.Equal(new[] { 1, 2, 3, 4, 5 }, collection);
+            Assert.Equal(new[] { new[] { 2, 3 }, new[] { 4, 5 } }, changes.Select(change => change.NewItems.Cast<int>()));
         }
 
         [Fact]

@@ -1,10 +1,10 @@
 namespace DeepL.Utilities
 {
     using System;
-    using System.Collections;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
+    using System.Linq;
 
     public class RangeObservableCollection<T> : ObservableCollection<T>
     {
@@ -25,14 +25,15 @@ namespace DeepL.Utilities
             if (list == null)
                 throw new ArgumentNullException(nameof(list));
 
+            var items = list.ToList();
             suppressNotification = true;
 
-            foreach (var item in list)
+            foreach (var item in items)
                 base.Add(item);
 
             suppressNotification = false;
 
-            var eventArgument = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, list as IList);
+            var eventArgument = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, items);
             OnCollectionChanged(eventArgument);
         }
     }
