@@ -39,9 +39,9 @@ namespace DeepL.Utilities.Tests
         {
             var url = new Url("https://deepl.com/app/", true)
                 .AppendQuery(new Query("a", "1"))
-                .AppendSubPathAndQuery("login?next=home&b=2");
+                .AppendSubPathAndQuery("login?next=home&b=2&debug&q=a b&t=x%3D=");
 
-            Assert.Equal("https://deepl.com/app/login?a=1&next=home&b=2", url.FullPathWithQuery);
+            Assert.Equal("https://deepl.com/app/login?a=1&next=home&b=2&debug=&q=a+b&t=x%3d%3d", url.FullPathWithQuery);
             Assert.True(url.IsCertificateFromStoreRequired);
         }
 

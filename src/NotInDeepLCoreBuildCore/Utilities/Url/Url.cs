@@ -117,8 +117,10 @@ namespace DeepL.Utilities.Url
             {
                 var subQueries = !string.IsNullOrEmpty(subUri.Query)
                     ? subUri.Query.TrimStart('?').Split('&')
-                            .Select(queryParameter => queryParameter.Split('='))
-                            .Select(queryParameterParts => new BrowserUrlQuery(queryParameterParts[0], queryParameterParts[1]))
+                            .Select(queryParameter => queryParameter.Split(new[] { '=' }, 2))
+                            .Select(queryParameterParts => new BrowserUrlQuery(
+                                HttpUtility.UrlDecode(queryParameterParts[0]),
+                                HttpUtility.UrlDecode(queryParameterParts.ElementAtOrDefault(1))))
                             .ToList<UrlQuery>()
                     : Enumerable.Empty<UrlQuery>();
                 var finalQueries = queries.Concat(subQueries);
