@@ -36,6 +36,20 @@ namespace DeepL.Utilities.Tests
         }
 
         [Fact]
+        public void MessageOfAnotherShapeEndsStreamWithError()
+        {
+            var ipc = new IpcFacade(new IpcPipeFactory(new IpcPipeConfig("deepl-test-" + Guid.NewGuid().ToString("N"))), new IpcReaderWriterFactory());
+
+            var messages = ipc.GetExternalMessagesAs<Note>(TaskPoolScheduler.Default).Timeout(TimeSpan.FromSeconds(10)).Replay();
+            using (messages.Connect())
+            {
+                ipc.WriteMessage("no note");
+
+                Assert.Throws<Newtonsoft.Json.JsonSerializationException>(() => messages.Wait());
+            }
+        }
+
+        [Fact]
         public void WriterSendsOneSnakeCaseLineThatReaderReads()
         {
             var factory = new IpcReaderWriterFactory();

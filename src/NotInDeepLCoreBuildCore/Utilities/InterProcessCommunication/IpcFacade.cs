@@ -54,22 +54,29 @@ namespace DeepL.Utilities.InterProcessCommunication
                 .ScheduleLongRunning(
                     cancelable =>
                     {
-                        using (var pipeForReading = pipeFactory.CreateServer())
+                        try
                         {
-                            while (!cancelable.IsDisposed)
+                            using (var pipeForReading = pipeFactory.CreateServer())
                             {
-                                if (!pipeForReading.IsConnected)
+                                while (!cancelable.IsDisposed)
                                 {
-                                    pipeForReading.WaitForConnection();
-                                }
+                                    if (!pipeForReading.IsConnected)
+                                    {
+                                        pipeForReading.WaitForConnection();
+                                    }
 
-                                using (var reader = readerWriterFactory.CreateReader(pipeForReading))
-                                {
-                                    var readMessage = reader.Read<T>();
-                                    pipeForReading.Disconnect();
-                                    messageSubject.OnNext(readMessage);
+                                    using (var reader = readerWriterFactory.CreateReader(pipeForReading))
+                                    {
+                                        var readMessage = reader.Read<T>();
+                                        pipeForReading.Disconnect();
+                                        messageSubject.OnNext(readMessage);
+                                    }
                                 }
                             }
+                        }
+                        catch (Exception exception)
+                        {
+                            messageSubject.OnError(exception);
                         }
                     });
 
