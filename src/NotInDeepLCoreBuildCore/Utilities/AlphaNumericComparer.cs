@@ -24,20 +24,20 @@ namespace DeepL.Utilities
                 if (!char.IsDigit(x[indexX]) && char.IsDigit(y[indexY]))
                     return 1; // digit before alpha
 
-                var firstDigitIndexInX = GetChunk(indexX, x) - 1; // last index of the current chunk in x
-                var firstDigitIndexInY = GetChunk(indexY, y) - 1; // last index of the current chunk in y
+                var lastChunkIndexInX = GetChunkEnd(indexX, x) - 1; // last index of the current chunk in x
+                var lastChunkIndexInY = GetChunkEnd(indexY, y) - 1; // last index of the current chunk in y
 
                 if (char.IsDigit(x[indexX]) && char.IsDigit(y[indexY]))
                 {
-                    var xChunkLength = firstDigitIndexInX - indexX + 1;
-                    var yChunkLength = firstDigitIndexInY - indexY + 1;
+                    var xChunkLength = lastChunkIndexInX - indexX + 1;
+                    var yChunkLength = lastChunkIndexInY - indexY + 1;
                     if (xChunkLength < yChunkLength)
                         return -1;
                     if (xChunkLength > yChunkLength)
                         return 1;
 
                     for (int indexInXChunk = indexX, indexInYChunk = indexY;
-                         indexInXChunk <= firstDigitIndexInX && indexInYChunk <= firstDigitIndexInY;
+                         indexInXChunk <= lastChunkIndexInX && indexInYChunk <= lastChunkIndexInY;
                          indexInXChunk++, indexInYChunk++)
                     {
                         var comparison = Comparer<char>.Default.Compare(x[indexInXChunk], y[indexInYChunk]);
@@ -50,7 +50,7 @@ namespace DeepL.Utilities
                 {
                     var tempIndexX = indexX;
                     var tempIndexY = indexY;
-                    for (; tempIndexX <= firstDigitIndexInX && tempIndexY <= firstDigitIndexInY;
+                    for (; tempIndexX <= lastChunkIndexInX && tempIndexY <= lastChunkIndexInY;
                          tempIndexX++, tempIndexY++)
                     {
                         var comparison = Comparer<char>.Default.Compare(x[tempIndexX], y[tempIndexY]);
@@ -58,21 +58,21 @@ namespace DeepL.Utilities
                             return comparison;
                     }
 
-                    if (tempIndexY > firstDigitIndexInY && tempIndexX <= firstDigitIndexInX)
+                    if (tempIndexY > lastChunkIndexInY && tempIndexX <= lastChunkIndexInX)
                         return 1;
 
-                    if (tempIndexX > firstDigitIndexInX && tempIndexY <= firstDigitIndexInY)
+                    if (tempIndexX > lastChunkIndexInX && tempIndexY <= lastChunkIndexInY)
                         return -1;
                 }
 
-                indexX = firstDigitIndexInX + 1;
-                indexY = firstDigitIndexInY + 1;
+                indexX = lastChunkIndexInX + 1;
+                indexY = lastChunkIndexInY + 1;
             }
 
             return (lengthX - indexX).CompareTo(lengthY - indexY);
         }
 
-        internal static int GetChunk(int start, string subject)
+        internal static int GetChunkEnd(int start, string subject)
         {
             var index = start;
             while (index < subject.Length && char.IsDigit(subject[index]) == char.IsDigit(subject[start]))
