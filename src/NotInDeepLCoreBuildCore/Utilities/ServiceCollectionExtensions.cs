@@ -13,7 +13,7 @@ namespace DeepL.Utilities
         public static IServiceCollection AddUtilities(this IServiceCollection services)
         {
             services.AddSingleton<IAlphaNumericComparer, AlphaNumericComparer>();
-            services.AddSingleton<IDateTimeSource, DateDateTimeSource>();
+            services.AddSingleton<IDateTimeSource, DateTimeSource>();
             services.AddSingleton<IDateTimeOffsetSource, DateTimeOffsetSource>();
             services.AddSingleton<IDevOutput, DevOutput>();
             services.AddSingleton<IDevOutputWriter>(provider => (DevOutput)provider.GetRequiredService<IDevOutput>());

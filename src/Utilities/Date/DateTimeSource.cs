@@ -2,7 +2,7 @@ namespace DeepL.Utilities
 {
     using System;
 
-    internal sealed class DateDateTimeSource : IDateTimeSource
+    internal sealed class DateTimeSource : IDateTimeSource
     {
         public DateTime Now => DateTime.Now;
 
