@@ -103,7 +103,7 @@ namespace DeepL.Utilities
         public override bool Equals(object obj)
         {
             //check for null and compare run-time types.
-            return obj is ProcessInfo spi && Equals(spi);
+            return obj is ProcessInfo processInfo && Equals(processInfo);
         }
 
         public override int GetHashCode()

@@ -6,12 +6,12 @@ namespace DeepL.Utilities.Extensions
     {
         public static string ToSemanticVersionString(this Version version)
         {
-            var variant = version;
-            if (variant.Build < 0)
+            var semanticVersion = version;
+            if (semanticVersion.Build < 0)
             {
-                variant = new Version(version.Major, version.Minor, 0);
+                semanticVersion = new Version(version.Major, version.Minor, 0);
             }
-            return variant.ToString(3);
+            return semanticVersion.ToString(3);
         }
     }
 }
